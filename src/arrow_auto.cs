@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public enum Arrows{Next,Back}
 
 [System.Serializable]
 public class arrow_cars : MonoBehaviour {

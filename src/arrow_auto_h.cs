@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public enum Arrow{Next,Back}
 
 [System.Serializable]
 public class arrow : MonoBehaviour {

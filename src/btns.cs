@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-public enum  sPause{Mainmenu,Replay,Pause,Resume,Next}
 
 [System.Serializable]
 public class PauseButton : MonoBehaviour {
