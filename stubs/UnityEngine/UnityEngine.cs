@@ -40,7 +40,6 @@ namespace UnityEngine
 		{
 			var component = new T();
 			component.gameObject = this;
-			component.name = name;
 			components.Add(component);
 			return component;
 		}
