@@ -165,10 +165,15 @@ namespace UnityEngine
 		public Rect pixelInset;
 
 		// The element's rectangle on screen: its position times the screen size, plus pixelInset.
+		public Rect GetScreenRect()
+		{
+			return new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+		}
+
 		public bool HitTest(Vector3 screenPosition)
 		{
-			float left = transform.position.x * Screen.width + pixelInset.x, bottom = transform.position.y * Screen.height + pixelInset.y;
-			return screenPosition.x >= left && screenPosition.x < left + pixelInset.width && screenPosition.y >= bottom && screenPosition.y < bottom + pixelInset.height;
+			Rect r = GetScreenRect();
+			return screenPosition.x >= r.x && screenPosition.x < r.x + r.width && screenPosition.y >= r.y && screenPosition.y < r.y + r.height;
 		}
 	}
 
