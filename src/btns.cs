@@ -131,8 +131,8 @@ public void ActionUp()
 			Time.timeScale=1;
 		break;
 		case sPause.Next:
-		// Unlocks the level after Level_no by overwriting the stored count, which is set even if
-		// it was higher before.
+		// Unlocks the level after Level_no; a higher stored count, from a replayed level, stays.
+		if(Level_no+1>PlayerPrefs.GetInt("Total_unlock_levels"))
 		PlayerPrefs.SetInt("Total_unlock_levels",Level_no+1) ;
 		Application.LoadLevel(0);
 		Time.timeScale=1;

@@ -32,9 +32,8 @@ public	void Update()
 			Touch touch=Input.GetTouch(i);
 
 
-			// level_no is static and set only in ActionUp, so this check uses the last level
-			// chosen by any button, not this button's level.
-			if(touch.phase==TouchPhase.Began)	if(GetComponent<GUITexture>().HitTest(touch.position) && level_no<=total_level_unlock)
+			// Checks this button's own level, as ActionUp computes it, against the unlock count.
+			if(touch.phase==TouchPhase.Began)	if(GetComponent<GUITexture>().HitTest(touch.position) && LevelIndex+(arrow.portion_no*16)<=total_level_unlock)
 					{
 
 						btn_gui.texture=selectr_texture;
@@ -44,7 +43,7 @@ public	void Update()
 
 			
 
-			   if(touch.phase==TouchPhase.Ended && level_no<=total_level_unlock)	
+			   if(touch.phase==TouchPhase.Ended && LevelIndex+(arrow.portion_no*16)<=total_level_unlock)	
 			   			{
 						btn_gui.texture=normal_texture;
 			   			}

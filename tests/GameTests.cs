@@ -186,6 +186,9 @@ public class GameTests
 		Run("load final 26", "click Next");
 		Assert.Equal(8, PlayerPrefs.GetInt("Total_unlock_levels"));
 		Assert.Equal("mainmenu", host.scene);
+		PlayerPrefs.SetInt("Total_unlock_levels", 20);
+		Run("load final 26", "click Next");
+		Assert.Equal(20, PlayerPrefs.GetInt("Total_unlock_levels"));
 	}
 
 	[Fact]
