@@ -29,17 +29,17 @@ public class CarBuyButton : MonoBehaviour
 	if (Input.touchCount > 0){
 		
 			for (int i = 0; i < Input.touchCount; i++) {
-				Touch RightFinger = Input.GetTouch(i);
-				if(RightFinger.phase == TouchPhase.Began){
-                    if (GetComponent<GUITexture>().HitTest(RightFinger.position)) {
+				Touch touch = Input.GetTouch(i);
+				if(touch.phase == TouchPhase.Began){
+                    if (GetComponent<GUITexture>().HitTest(touch.position)) {
                         GetComponent<GUITexture>().texture = selectr_texture;
                         play_btn_sound();
                     }
                 }
                 // On release over the button it buys, and any release resets the texture, even one
                 // off the button.
-                if (RightFinger.phase == TouchPhase.Ended){
-                    if (GetComponent<GUITexture>().HitTest(RightFinger.position))
+                if (touch.phase == TouchPhase.Ended){
+                    if (GetComponent<GUITexture>().HitTest(touch.position))
                         ActionUp();
                     GetComponent<GUITexture>().texture = normal_texture;
                 }

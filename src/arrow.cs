@@ -18,7 +18,7 @@ public GUIText[] levelno_gui;
 public GameObject _level_window ;
 public Animation_status animation_Status=Animation_status.idle;
 public static int total_level_unlock=10;
-int abc;
+int slot;
 /// <summary>
 /// Seeds the unlock count with 1 on first run, so a fresh install shows only the first level of
 /// page 0 unlocked.
@@ -114,22 +114,22 @@ public void Update ()
 	 	{
 		// Clearing the text of locked slots keeps a stale number from showing if the slot is
 		// enabled elsewhere.
-		for ( abc=0 ; abc < levelno_gui.Length ; abc++)
+		for ( slot=0 ; slot < levelno_gui.Length ; slot++)
             {
    
-            levelno_gui[abc].text=""+(abc+1+(portion_no*levelno_gui.Length));         
-               	star_gui[abc].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(abc+1+(portion_no*levelno_gui.Length)))];
+            levelno_gui[slot].text=""+(slot+1+(portion_no*levelno_gui.Length));         
+               	star_gui[slot].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(slot+1+(portion_no*levelno_gui.Length)))];
 
-                if((portion_no*levelno_gui.Length+abc) >= total_level_unlock  )	
+                if((portion_no*levelno_gui.Length+slot) >= total_level_unlock  )	
                 {
-                lock_[abc].SetActive(true);
-                levelno_gui[abc].gameObject.SetActive(false);
-                levelno_gui[abc].text="";         
+                lock_[slot].SetActive(true);
+                levelno_gui[slot].gameObject.SetActive(false);
+                levelno_gui[slot].text="";         
                 }
                 
                 else{
-                lock_[abc].SetActive(false);		
-                levelno_gui[abc].gameObject.SetActive(true); 				
+                lock_[slot].SetActive(false);		
+                levelno_gui[slot].gameObject.SetActive(true); 				
                 }
             }
 		_level_window.GetComponent<Animation>().Play("selection_l_in");
@@ -146,21 +146,21 @@ public void Update ()
 	   	 	case Animation_status.r_animation_out:
 	 	if(!_level_window.GetComponent<Animation>().IsPlaying("selection_r_out"))
 	 	{ 
- 		for ( abc=0 ; abc < levelno_gui.Length ; abc++)
+ 		for ( slot=0 ; slot < levelno_gui.Length ; slot++)
             {
-         		 levelno_gui[abc].text=""+(abc+1+(portion_no*levelno_gui.Length));
-                	star_gui[abc].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(abc+1+(portion_no*levelno_gui.Length)))];
+         		 levelno_gui[slot].text=""+(slot+1+(portion_no*levelno_gui.Length));
+                	star_gui[slot].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(slot+1+(portion_no*levelno_gui.Length)))];
 	     
-                	if((portion_no*levelno_gui.Length+abc) >= total_level_unlock  )	
+                	if((portion_no*levelno_gui.Length+slot) >= total_level_unlock  )	
                 	{
-                	lock_[abc].active=true;
-                	levelno_gui[abc].gameObject.active=false;
-                	levelno_gui[abc].text="";         
+                	lock_[slot].active=true;
+                	levelno_gui[slot].gameObject.active=false;
+                	levelno_gui[slot].text="";         
                 	}
                 	else
                 	{
-                	lock_[abc].active=false;		
-                	levelno_gui[abc].gameObject.active=true; 				
+                	lock_[slot].active=false;		
+                	levelno_gui[slot].gameObject.active=true; 				
                 	}
 
             }
@@ -220,21 +220,21 @@ public void ActionUp()
 
 
 		
-		for ( abc=0 ; abc < levelno_gui.Length ; abc++)
+		for ( slot=0 ; slot < levelno_gui.Length ; slot++)
             {
-         		 levelno_gui[abc].text=""+(abc+1+(portion_no*levelno_gui.Length));
-                	star_gui[abc].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(abc+1+(portion_no*levelno_gui.Length)))];
+         		 levelno_gui[slot].text=""+(slot+1+(portion_no*levelno_gui.Length));
+                	star_gui[slot].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(slot+1+(portion_no*levelno_gui.Length)))];
 	     
-                	if((portion_no*levelno_gui.Length+abc) >= total_level_unlock  )	
+                	if((portion_no*levelno_gui.Length+slot) >= total_level_unlock  )	
                 	{
-                	lock_[abc].active=true;
-                	levelno_gui[abc].gameObject.active=false;
-                	levelno_gui[abc].text="";         
+                	lock_[slot].active=true;
+                	levelno_gui[slot].gameObject.active=false;
+                	levelno_gui[slot].text="";         
                 	}
                 	else
                 	{
-                	lock_[abc].active=false;		
-                	levelno_gui[abc].gameObject.active=true; 				
+                	lock_[slot].active=false;		
+                	levelno_gui[slot].gameObject.active=true; 				
                 	}
 
 
@@ -251,21 +251,21 @@ public void ActionUp()
 				 
 		Portion_gui.texture=portion_Texture[portion_no] ;
 
-  		for ( abc=0 ; abc < levelno_gui.Length ; abc++)
+  		for ( slot=0 ; slot < levelno_gui.Length ; slot++)
             {
-         		 levelno_gui[abc].text=""+(abc+1+(portion_no*levelno_gui.Length));
-                	star_gui[abc].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(abc+1+(portion_no*levelno_gui.Length)))];
+         		 levelno_gui[slot].text=""+(slot+1+(portion_no*levelno_gui.Length));
+                	star_gui[slot].texture=star_Texture[PlayerPrefs.GetInt("LevelStars"+(slot+1+(portion_no*levelno_gui.Length)))];
 	     
-                	if((portion_no*levelno_gui.Length+abc) >= total_level_unlock  )	
+                	if((portion_no*levelno_gui.Length+slot) >= total_level_unlock  )	
                 	{
-                	lock_[abc].active=true;
-                	levelno_gui[abc].gameObject.active=false;
-                	levelno_gui[abc].text="";         
+                	lock_[slot].active=true;
+                	levelno_gui[slot].gameObject.active=false;
+                	levelno_gui[slot].text="";         
                 	}
                 	else
                 	{
-                	lock_[abc].active=false;		
-                	levelno_gui[abc].gameObject.active=true; 				
+                	lock_[slot].active=false;		
+                	levelno_gui[slot].gameObject.active=true; 				
                 	}
 
             }

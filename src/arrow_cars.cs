@@ -21,7 +21,6 @@ public Texture2D[] tex_price ;
  public Material car_material ;
  public Texture2D []  car_texture ;
  public static int total_level_unlock=10;
- int abc ; 
   public GUITexture gui_next ;
  public GUITexture gui_back;
  
