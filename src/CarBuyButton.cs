@@ -88,7 +88,4 @@ public class CarBuyButton : MonoBehaviour
 		// Only Android counts as mobile, so every other platform uses the mouse handlers.
 		return Application.platform == RuntimePlatform.Android;
 	}
-	public virtual void  Main (){
-		
-	}
 }

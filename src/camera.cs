@@ -23,6 +23,4 @@ public class camera : MonoBehaviour
 	tempVec.y = rot;
 	transform.eulerAngles = tempVec;
 	}
-
-	public virtual void Main (){ }
 }

@@ -37,6 +37,4 @@ public class cameraViewObject : MonoBehaviour
 	public virtual  bool  IsMobile (){ 
 		return Application.platform == RuntimePlatform.Android;
 	}
-
-	public virtual void Main (){ }
 }

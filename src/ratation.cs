@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ratation : MonoBehaviour
 {
-    public ratation ()
-    {
-    }
-    
     public virtual void Start()
     {
     }
@@ -17,9 +13,5 @@ public class ratation : MonoBehaviour
         // Scaling by deltaTime keeps the rate at 30 degrees per second regardless of frame rate;
         // world space spins about the global Y axis, even when tilted.
         transform.Rotate(0f, 30 * Time.deltaTime, 0f, Space.World);
-    }
-    
-    public virtual void Main()
-    {
     }
 }
